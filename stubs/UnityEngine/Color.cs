@@ -1,0 +1,27 @@
+// Stand-in for the Unity engine (not Unity itself): a colour.
+namespace UnityEngine {
+	/// <summary>
+	/// A colour by its red, green, blue and alpha parts.
+	/// </summary>
+	public struct Color {
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color (float r, float g, float b, float a) {
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static Color white {
+			get { return new Color (1, 1, 1, 1); }
+		}
+
+		public static Color red {
+			get { return new Color (1, 0, 0, 1); }
+		}
+	}
+}
