@@ -135,8 +135,7 @@ public class CustomController : MonoBehaviour {
 		else if(LevelManager.Instance.currentLevel.dPosition==DestinationPosition.Position3)
 		{
 			GameObject.FindWithTag("DestinationTarget").transform.position=new Vector3(1057.51f,0,157f);
-			// This branch rotates the object tagged "Van", not the destination target.
-			GameObject.FindWithTag("Van").transform.rotation=Quaternion.Euler(new Vector3(0,0,0));
+			GameObject.FindWithTag("DestinationTarget").transform.rotation=Quaternion.Euler(new Vector3(0,0,0));
 		}
 		else if(LevelManager.Instance.currentLevel.dPosition==DestinationPosition.Position4)
 		{
