@@ -543,10 +543,9 @@ public class CustomController : MonoBehaviour {
 			min = (int)timer / 60;
 			sec = (int)timer % 60;
 			minsString = string.Empty + min;
-			secString = string.Empty + sec;
+			secString = (sec < 10 ? "0" : string.Empty) + sec;
 			// Final ten seconds: shows the screen countdown and the extra-time video button.
 			if (sec < 10 && min==0) {
-				secString = "0" + secString;
 				timeText.color=Color.red;
 				ScreenTimerGameObject.SetActive (true);
 				VideoButton.SetActive (true);
