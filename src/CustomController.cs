@@ -403,6 +403,8 @@ public class CustomController : MonoBehaviour {
 			Debug.Log ("Drop Passengers in Party");
 			isVihecalStop=true;
 			isTargetPoint=false;
+			// As while passengers board, no time-out dialog during the drop-off.
+			isVideoDialog=false;
 			// Needs at least lenght*3 entries in dropPassengers.
 			for (int i = 0; i < lenght*3; i++) {
 				dropPassengers [i].SetActive (true);
@@ -410,9 +412,8 @@ public class CustomController : MonoBehaviour {
 			// ShowCompleteDialog sets isComplete after 6 s, leaving time for the drop-off scene.
 			Invoke("ShowCompleteDialog",6f);
 		}
-		// isComplete stays true until ScoreController clears it 0.2 s later, so this block runs on
-		// every frame until then, and the unlock check can raise OpenLevels more than once.
 		if(isComplete){
+			isComplete=false;
 			isVihecalStop = true;
 			showRewardedAd ();
 			winDialog.SetActive (true);
@@ -478,6 +479,7 @@ public class CustomController : MonoBehaviour {
 			updatePassengers ();
 			PickTarget.SetActive (false);
 			isVihecalStop = false;
+			isVideoDialog = true;
 			vihecal.GetComponent<RCCCarControllerV2> ().enabled = true;
 		} else {
 			Debug.Log ("Condition False");
@@ -506,9 +508,8 @@ public class CustomController : MonoBehaviour {
 	//Controller of Score
 	void ScoreController(){
 		isComplete=false;
-		score = sec * 12;
-		// Clearing isComplete first stops Update from running this block again.
-		RemainingTime = sec;
+		score = (min * 60 + sec) * 12;
+		RemainingTime = min * 60 + sec;
 		isScoreUpdate = true;
 		// Counts the score up one point per tick; 300 points need 301 ticks before the total is
 		// saved.

@@ -224,6 +224,8 @@ public class JobTests {
 		Assert.False (GameObject.Find ("Camera").GetComponent<AudioListener> ().enabled);
 		Assert.True (Bus.enabled);
 		Assert.Equal ("3/3", Game.passengers.text);
+		Program.Run ("wait 85");
+		Assert.True (Game.VideoDialog.activeSelf);
 	}
 
 	[Fact]
@@ -248,10 +250,10 @@ public class JobTests {
 		PlayerPrefs.SetInt ("YourTotalScore", 100);
 		PickUpAtTheOnlyStopOfLevel2 ();
 		Program.Run ("drive DestinationTarget");
-		Program.Run ("wait 10");
-		Assert.Equal (" 180", Game.scoreText.text);
-		Assert.Equal (280, PlayerPrefs.GetInt ("YourTotalScore"));
-		Assert.Equal (" 280", Game.TotalScoreText.text);
+		Assert.Single (Regex.Matches (Said ("wait 12"), "ad asked for"));
+		Assert.Equal (" 900", Game.scoreText.text);
+		Assert.Equal (1000, PlayerPrefs.GetInt ("YourTotalScore"));
+		Assert.Equal (" 1000", Game.TotalScoreText.text);
 		Assert.Equal (opened, PlayerPrefs.GetInt ("OpenLevels"));
 		Assert.Equal (0, Time.timeScale);
 	}
