@@ -551,8 +551,7 @@ public class CustomController : MonoBehaviour {
 				ScreenTimerGameObject.SetActive (true);
 				VideoButton.SetActive (true);
 				// Drops the leading zero added above, so the large timer shows "7" not "07".
-				int time=int.Parse(secString);
-				screenTimer.text="  "+time;
+				screenTimer.text="  "+int.Parse(secString);
 				Debug.Log ("Time is :" + secString);
 			}
 			if (min < 10) {
