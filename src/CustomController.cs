@@ -507,9 +507,8 @@ public class CustomController : MonoBehaviour {
 
 	//Controller of Score
 	void ScoreController(){
-		isComplete=false;
-		score = (min * 60 + sec) * 12;
 		RemainingTime = min * 60 + sec;
+		score = RemainingTime * 12;
 		isScoreUpdate = true;
 		// Counts the score up one point per tick; 300 points need 301 ticks before the total is
 		// saved.
